@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class MoveCamra : MonoBehaviour
+{
+    public Transform positionCamera;
+    public float speedMoveCam;
+
+    // Update is called once per frame
+    void Update()
+    {
+        MoveCamRight();
+    }
+    void MoveCamRight()
+    {
+       positionCamera.position = gameObject.transform.position + new Vector3(1, 0, 0) * Time.deltaTime * speedMoveCam;
+    }
+    
+}
