@@ -92,6 +92,8 @@ public class Tests
     public void ClockShowsMinutesAndSeconds()
     {
         Assert.Contains(" Clock=00:01 ", Play(14));
+        Get<PlayerLife>("Player").TakeDame(100);
+        Assert.Contains(" Clock=00:01 ", Play(10, "Horizontal=-1")); // out of the enemy's reach
     }
 
     [Fact]

@@ -15,7 +15,7 @@ public class TimeCount : MonoBehaviour
     void Update()
     {
         currentTime += Time.deltaTime;
-        if(player.GetComponent<PlayerLife>().playerHeath >= 0)
+        if(player.GetComponent<PlayerLife>().playerHeath > 0)
         { 
             UpdateTimerText();
         }
