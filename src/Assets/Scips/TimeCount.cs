@@ -25,7 +25,6 @@ public class TimeCount : MonoBehaviour
         
         int minutes = Mathf.FloorToInt(currentTime / 60);
         int seconds = Mathf.FloorToInt(currentTime % 60);
-        string m4y = string.Format("{0:00}:{1:00}", minutes, seconds);
-        timerText.text = m4y;
+        timerText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
     }
 }
