@@ -30,9 +30,9 @@ public class PlayerMovement : MonoBehaviour
     {
         horizontalInput = Input.GetAxisRaw("Horizontal");
         verticalInput = Input.GetAxisRaw("Vertical");
-        var moveColor = new Vector2(horizontalInput, verticalInput).normalized;
+        var moveDirection = new Vector2(horizontalInput, verticalInput).normalized;
 
-        Vector2 movePosition = rb.position + moveColor * moveSpeed * Time.fixedDeltaTime;
+        Vector2 movePosition = rb.position + moveDirection * moveSpeed * Time.fixedDeltaTime;
         rb.MovePosition(movePosition);
         animationMove();
 
