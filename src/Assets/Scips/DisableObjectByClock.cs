@@ -8,7 +8,7 @@ public class DisableObjectByClock : MonoBehaviour
     public string timeDisable;
     void Update()
     {
-        if((clock.text == timeDisable))
+        if(clock.text == timeDisable)
         { 
             objectDisable.SetActive(false);
         }
