@@ -44,7 +44,6 @@ public class GameObject : Object
         Engine.objects.Add(this);
     }
 
-    public GameObject gameObject => this;
     public bool activeInHierarchy => activeSelf && transform.parent?.gameObject.activeInHierarchy != false;
     public void SetActive(bool value) => activeSelf = value;
     public bool CompareTag(string tag) => this.tag == tag;

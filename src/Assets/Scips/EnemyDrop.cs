@@ -22,7 +22,7 @@ public class EnemyDrop : MonoBehaviour
         }
         if(textTime.text == timeDisappear)
         {           
-            down.gameObject.GetComponent<Animator>().SetBool("off",true);
+            down.GetComponent<Animator>().SetBool("off",true);
         }
     }
 }

@@ -11,7 +11,7 @@ public class UIPause : MonoBehaviour
     {
         if (Input.GetKeyDown(keyPause))
         {
-            audio.gameObject.GetComponent<AudioSource>().Pause();
+            audio.GetComponent<AudioSource>().Pause();
             Time.timeScale = 0;
             uiPause.SetActive(true);
         }
@@ -19,7 +19,7 @@ public class UIPause : MonoBehaviour
     public void Pausegame()
     {
         Time.timeScale = 1;
-        audio.gameObject.GetComponent<AudioSource>().UnPause();
+        audio.GetComponent<AudioSource>().UnPause();
         uiPause.SetActive(false);
     }
 }
