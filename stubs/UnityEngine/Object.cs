@@ -160,6 +160,7 @@ public struct Vector2(float x, float y)
 public struct Vector3(float x, float y, float z)
 {
     public float x = x, y = y, z = z;
+    public static Vector3 right => new(1, 0, 0);
     public static Vector3 forward => new(0, 0, 1);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;

@@ -12,7 +12,7 @@ public class MoveCamra : MonoBehaviour
     }
     void MoveCamRight()
     {
-       positionCamera.position = gameObject.transform.position + new Vector3(1, 0, 0) * Time.deltaTime * speedMoveCam;
+       positionCamera.position = gameObject.transform.position + Vector3.right * Time.deltaTime * speedMoveCam;
     }
     
 }
